@@ -9,7 +9,7 @@ namespace RDP_TEST3
     internal static class Program
     {
         [STAThread]
-        static void Main()
+        internal static void Main()
         {
             // 폴더 및 CF 테이블 생성 (Insert_CF 보다 먼저)
             CreateTable.CreateTableAll();
