@@ -61,12 +61,11 @@ namespace RDP_TEST3.Tests
             Timer timer = new Timer { Interval = 500 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms)
+                if (Application.OpenForms.Count > 0)
                 {
                     shown = true;
-                    form.Close();
+                    Application.OpenForms[0].Close();
                     timer.Stop();
-                    return;
                 }
             };
             timer.Start();
