@@ -77,7 +77,8 @@ namespace RDP_TEST3.ProjectClass
                     ";
 
                     //SQLite 쿼리문 실행
-                    cmd.ExecuteReader();
+                    cmd.ExecuteNonQuery();
+                    cmd.Dispose();
 
                     //Connection Close
                     con.Close();
@@ -115,6 +116,7 @@ namespace RDP_TEST3.ProjectClass
                         ";
                     //SQLite 쿼리문 실행
                     cmd.ExecuteNonQuery();
+                    cmd.Dispose();
 
                     //Connection Close
                     con.Close();
@@ -147,7 +149,8 @@ namespace RDP_TEST3.ProjectClass
                         ";
 
                     //SQLite 쿼리문 실행
-                    cmd.ExecuteReader();
+                    cmd.ExecuteNonQuery();
+                    cmd.Dispose();
 
                     //Connection Close
                     con.Close();
@@ -192,8 +195,10 @@ namespace RDP_TEST3.ProjectClass
                             ";
                             cmd.Parameters.AddWithValue("@ID", "K");
                             cmd.ExecuteNonQuery();
+                            cmd.Dispose();
                         }
                     }
+                    cmd1.Dispose();
 
                     //Connection Close
                     con.Close();
