@@ -32,11 +32,10 @@ namespace RDP_TEST3.ProjectClass
         {
             // The database file lives in this folder, and SQLite does not create missing folders,
             // so this must run before any connection is opened.
-            string defaultFileLocation = Global.defaultFileLocation;
-            if (!Directory.Exists(defaultFileLocation))
+            if (!Directory.Exists(Global.defaultFileLocation))
             {
                 // Also creates any missing parent folders in the path.
-                Directory.CreateDirectory(defaultFileLocation);
+                Directory.CreateDirectory(Global.defaultFileLocation);
             }
         }
 
