@@ -7,12 +7,6 @@ namespace RDP_TEST3.ProjectClass
     /// </summary>
     internal class Global
     {
-        /// <summary>
-        /// JALVANIXConnection is built once from defaultFileLocation and databaseName, which must
-        /// stay declared before it. With these values it is Data
-        /// Source=C:\KGYLDATA\JALVANIX\SCARGO\jalvanixDB.db, and later changes to either field
-        /// leave it unchanged.
-        /// </summary>
         public Global() { }
 
         /// <summary>
@@ -27,6 +21,10 @@ namespace RDP_TEST3.ProjectClass
 
         /// <summary>
         /// JALVANIX Connection Sqlite
+        /// Built once from defaultFileLocation and databaseName, which must
+        /// stay declared before it. With these values it is Data
+        /// Source=C:\KGYLDATA\JALVANIX\SCARGO\jalvanixDB.db, and later changes to either field
+        /// leave it unchanged.
         /// </summary>
         public static string JALVANIXConnection = @"Data Source=" + Path.Combine(defaultFileLocation, databaseName);
 
